@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ExpMostrador : MonoBehaviour
+{
+    public OrbsBehaviour orbs_expe;
+    public Text exp_text;
+    public Rigidbody2D rb_text;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // exp_otorgada is read from whichever object tagged "Exp" is found first, not necessarily
+        // the orb that spawned this popup.
+        orbs_expe = GameObject.FindGameObjectWithTag("Exp").GetComponent<OrbsBehaviour>();
+        // The popup rises at 3.5 units/s.
+        rb_text.velocity = new Vector2(0, 3.5f);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(orbs_expe)
+        {
+            exp_text.text = orbs_expe.exp_otorgada.ToString();
+        }
+    }
+    
+    public void Destruir()
+    {
+        Destroy(this.gameObject);
+    }
+}

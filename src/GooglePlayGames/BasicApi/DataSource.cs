@@ -1,0 +1,12 @@
+namespace GooglePlayGames.BasicApi
+{
+    // Defines the various data sources that are available to query from.
+    public enum DataSource
+    {
+        /// <summary>
+        /// ReadCacheOrNetwork is 0, so it is the default source.
+        /// </summary>
+        ReadCacheOrNetwork = 0,
+        ReadNetworkOnly = 1
+    }
+}
