@@ -78,7 +78,7 @@ namespace UnityEngine
         /// </summary>
         public static void Run(float seconds)
         {
-            for (float t = 0; t < seconds; t += Step)
+            for (int frames = (int)System.Math.Round(seconds / Step); frames > 0; frames--)
             {
                 Frame();
             }
