@@ -2,6 +2,7 @@
 // by velocity and no rendering; Host runs the frames.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -33,7 +34,7 @@ namespace UnityEngine
             {
                 for (Type type = component.GetType(); type != typeof(Object); type = type.BaseType)
                 {
-                    foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
                         // The stand-in's own inner state (an animator's values) stays the copy's.
                         if (field.DeclaringType.Assembly == typeof(Object).Assembly && !field.IsPublic)
@@ -262,20 +263,18 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Keeps the parameters it is given so they can be read back; plays nothing.
+    /// Keeps the bools and integers it is given so they can be read back; plays nothing.
     /// </summary>
     public class Animator : Component
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        readonly Dictionary<int, float> weights = new Dictionary<int, float>();
 
         public void SetBool(string name, bool value) { bools[name] = value; }
         public bool GetBool(string name) { return bools.TryGetValue(name, out bool value) && value; }
         public void SetInteger(string name, int value) { ints[name] = value; }
         public int GetInteger(string name) { return ints.TryGetValue(name, out int value) ? value : 0; }
-        public void SetLayerWeight(int layerIndex, float weight) { weights[layerIndex] = weight; }
-        public float GetLayerWeight(int layerIndex) { return weights.TryGetValue(layerIndex, out float value) ? value : 0; }
+        public void SetLayerWeight(int layerIndex, float weight) { }
     }
 
     /// <summary>

@@ -25,8 +25,6 @@ namespace UnityEngine
 
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
-        public override string ToString() { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ")"; }
     }
 
     public struct Vector3
@@ -59,8 +57,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float z;
-
-        public static Quaternion identity { get { return new Quaternion(); } }
     }
 
     public struct Color
