@@ -97,6 +97,13 @@ public class MainMenuManager : MonoBehaviour {
         global_manager.sonido_btn.Play();
     }
 
+    public void OpenShop()
+    {
+        shop = true;
+
+        global_manager.sonido_btn.Play();
+    }
+
     /// <summary>
     /// When not signed in this only asks to sign in; the player must press again to see the board.
     /// </summary>

@@ -106,7 +106,7 @@ public class MenuTests : EngineTest
         popup.main_manager = menu;
         Host.Frame();
         menu.OpenSocial();
-        menu.shop = true;
+        menu.OpenShop();
         Host.Frame();
         Assert.True(menu.pantalla_social.activeSelf && menu.pantalla_shop.activeSelf);
 
