@@ -74,7 +74,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Runs frames for that many seconds of play at the current time scale.
+        /// Runs the frames that fill that many seconds at 60 a second; under a time scale other than 1
+        /// each frame's deltaTime, and so the play that passes, is scaled.
         /// </summary>
         public static void Run(float seconds)
         {
