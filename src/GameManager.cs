@@ -62,6 +62,7 @@ public class GameManager : MonoBehaviour
     public GameObject panel_pause;
 
     public bool mision_completed;
+    bool derrota_mostrada;
 
     /// <summary>
     /// Stored XOR-masked with a fresh random key on every set, so the raw field never holds the
@@ -178,10 +179,10 @@ public class GameManager : MonoBehaviour
                 {
                     cur_hp = max_hp;
                 }
-                // Runs every frame while hp stays at or below zero, so the ad, score reports and
-                // panel switch repeat until the scene changes.
-                if (cur_hp <= 0 && global_manager.game_story == false)
+                // Runs once, on the first frame with hp at or below zero.
+                if (cur_hp <= 0 && global_manager.game_story == false && !derrota_mostrada)
                 {
+                    derrota_mostrada = true;
                     cur_hp = 0;
                     admob.ShowInterstitial();
 
@@ -255,8 +256,9 @@ public class GameManager : MonoBehaviour
 
                 }
 
-                if (cur_hp <= 0 && global_manager.game_story == true)
+                if (cur_hp <= 0 && global_manager.game_story == true && !derrota_mostrada)
                 {
+                    derrota_mostrada = true;
                     admob.ShowInterstitial();
                     cur_hp = 0;
                     GameOver();

@@ -17,6 +17,12 @@ public class RunTests : EngineTest
         get { return (PlayGamesPlatform)Social.Active; }
     }
 
+    static string ReloadAdAndFrame(GameManager game)
+    {
+        Private<InterstitialAd>(game.admob, "interstitial").LoadAd(new AdRequest.Builder().Build());
+        return Printed(Host.Frame);
+    }
+
     [Fact]
     public void DeathInArcadeShowsTheAdReportsAndRestartSpendsALife()
     {
@@ -30,6 +36,10 @@ public class RunTests : EngineTest
         Assert.Equal(0, game.cur_hp);
         Assert.Equal(2500, Platform.Scores["LEADERBOARD_ARCADE_ID"]);
         Assert.Equal(new[] { "ACHIEVEMENT_SCORE_1000_ID", "ACHIEVEMENT_SCORE_2000_ID" }, Platform.Progress.Keys);
+        // The death is handled once, even with a fresh ad loaded.
+        Platform.Progress.Clear();
+        Assert.Empty(Regex.Matches(ReloadAdAndFrame(game), "Interstitial ad shown"));
+        Assert.Empty(Platform.Progress);
 
         game.RestartGame();
         Host.Run(1.1f);
@@ -83,6 +93,7 @@ public class RunTests : EngineTest
         Host.Frame();
         Assert.True(game.panel_gameover.activeSelf);
         Assert.Equal(0, game.cur_score);
+        Assert.Empty(ReloadAdAndFrame(game));
 
         game.RestartGame();
         Host.Run(1.1f);
