@@ -109,7 +109,7 @@ public class Boss3Behaviour : MonoBehaviour
             puntos_vida -= (player_attack * 3f);
         }
 
-        if (puntos_vida <= 0)
+        if (puntos_vida <= 0 && !die)
         {
             die = true;
             

@@ -118,12 +118,12 @@ public class EnemyScript : MonoBehaviour
             puntos_vida -= (player_attack * 3f);
         }
 
-        // A hit it survives starts knockback. A lethal hit runs the death branch instead.
+        // A hit it survives starts knockback. A lethal hit runs the death branch instead, once.
         if (puntos_vida > 0)
         {
             retroceder = true;
         }
-        else
+        else if (this.gameObject.tag != "DeadEnemy")
         {
             Vector3 reward1Position = new Vector3(transform.position.x + 1.5f, transform.position.y, transform.position.z);
             enemy_col.isTrigger = true;

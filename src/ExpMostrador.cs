@@ -10,9 +10,7 @@ public class ExpMostrador : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // exp_otorgada is read from whichever object tagged "Exp" is found first, not necessarily
-        // the orb that spawned this popup.
-        orbs_expe = GameObject.FindGameObjectWithTag("Exp").GetComponent<OrbsBehaviour>();
+        // orbs_expe is handed in by the orb that spawned this popup.
         // The popup rises at 3.5 units/s.
         rb_text.velocity = new Vector2(0, 3.5f);
     }

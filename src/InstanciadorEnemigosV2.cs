@@ -50,12 +50,12 @@ public class InstanciadorEnemigosV2 : MonoBehaviour
                     }
 
                     // Every 60 seconds difficulty goes up and one more enemy, and enemy type, is
-                    // allowed.
+                    // allowed, up to the number of enemy types.
                     timer_levelUp += Time.deltaTime;
                     if (timer_levelUp >= 60)
                     {
                         game_manager.dificultad ++;
-                        max_enemies += 1;
+                        max_enemies = Mathf.Min(max_enemies + 1, enemigos.Length);
                         timer_levelUp = 0;
                     }
                 }

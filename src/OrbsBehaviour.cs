@@ -15,7 +15,7 @@ public class OrbsBehaviour : MonoBehaviour
     {
         game_manager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
         exp_bar = GameObject.FindGameObjectWithTag("Exp-Bar").GetComponent<Transform>();
-        Instantiate(exp_text, transform.position, transform.rotation);
+        Instantiate(exp_text, transform.position, transform.rotation).GetComponent<ExpMostrador>().orbs_expe = this;
     }
 
     void Update()

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -113,11 +114,13 @@ public class LevelTests : EngineTest
         Assert.Equal(0, game.cur_score);
         game.cur_attack = 2;
         enemy.gameObject.SendMessage("OnTriggerEnter2D", katana);
+        // A hit on the dead body rewards nothing more.
+        enemy.gameObject.SendMessage("OnTriggerEnter2D", katana);
         Host.Frame();
         Assert.Equal(100, game.cur_score);
         Assert.Equal("DeadEnemy", enemy.gameObject.tag);
         Assert.True(enemy.enemy_col.isTrigger && enemy.enemy_anim.GetBool("Die"));
-        Assert.Equal(new[] { 3, 1, 1, 1 }, new[] { Count("Popup"), Count("Exp"), Count("Blood"), Count("Reward") });
+        Assert.Equal(new[] { 4, 1, 1, 1 }, new[] { Count("Popup"), Count("Exp"), Count("Blood"), Count("Reward") });
 
         // A dead body at the border is removed and queues no minion.
         enemy.gameObject.SendMessage("OnTriggerEnter2D", Make<Collider2D>("Borde"));
@@ -178,6 +181,7 @@ public class LevelTests : EngineTest
         Host.Frame();
         Assert.Equal(15, boss.rb_boss3.velocity.x);
         game.cur_attack = 2;
+        boss.gameObject.SendMessage("OnTriggerEnter2D", Make<Collider2D>("Katana"));
         boss.gameObject.SendMessage("OnTriggerEnter2D", Make<Collider2D>("Katana"));
         Host.Frame();
         Assert.True(boss.die && boss.boss3_anim.GetBool("dead"));
@@ -259,6 +263,10 @@ public class LevelTests : EngineTest
         Host.Run(1.8f);
         Assert.Equal(1, game.dificultad);
         Assert.Equal(2, Count("Enemy"));
+        // Past the last enemy kind the maximum stops rising.
+        Host.Run(60f);
+        Assert.Equal(2, game.dificultad);
+        Assert.Equal(2, spawner.max_enemies);
 
         // A range wider than 5 drops its oldest kinds.
         spawner.max_enemies = 7;
@@ -293,10 +301,14 @@ public class LevelTests : EngineTest
         orb.speed = 10;
         orb.exp_text = Make<ExpMostrador>("Popup", prefab: true).gameObject;
         orb.transform.position = new Vector3(3, 0, 0);
+        OrbsBehaviour other = Make<OrbsBehaviour>("Exp");
+        other.exp_text = Make<ExpMostrador>("Popup", prefab: true).gameObject;
+        other.exp_otorgada = 5;
         Host.Frame();
         game.cur_exp_player = 1.5f;
+        UnityEngine.Object.Destroy(other.gameObject);
         Host.Frame();
-        Assert.Equal("2", GameObject.FindGameObjectWithTag("Popup").GetComponent<ExpMostrador>().exp_text.text);
+        Assert.Equal(new[] { "2", "5" }, GameObject.FindGameObjectsWithTag("Popup").Select(p => p.GetComponent<ExpMostrador>().exp_text.text));
         Host.Run(3f);
         Assert.False(orb);
         Assert.Equal(1, game.player_level);

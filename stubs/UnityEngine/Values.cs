@@ -79,6 +79,7 @@ namespace UnityEngine
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int value) { return Math.Abs(value); }
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
+        public static int Min(int a, int b) { return Math.Min(a, b); }
     }
 
     public static class Random
