@@ -27,16 +27,14 @@ public class AdmobBasicScript : MonoBehaviour
 
     private void RequestBanner()
     {
-        string idCod = cod_banner;
-        bannerView = new BannerView(idCod, AdSize.SmartBanner, AdPosition.Top);
+        bannerView = new BannerView(cod_banner, AdSize.SmartBanner, AdPosition.Top);
         AdRequest request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
     }
 
     private void RequestInterstitial()
     {
-        string ids = cod_interstitial;
-        this.interstitial = new InterstitialAd(ids);
+        this.interstitial = new InterstitialAd(cod_interstitial);
         AdRequest request = new AdRequest.Builder().Build();
         this.interstitial.LoadAd(request);
     

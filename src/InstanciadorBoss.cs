@@ -17,7 +17,7 @@ public class InstanciadorBoss : MonoBehaviour
     {
         if (boss_instance == null)
         {
-            boss_instance = Instantiate(boss_prefab, transform.position, transform.rotation) as GameObject;
+            boss_instance = Instantiate(boss_prefab, transform.position, transform.rotation);
         }
 	}
 }
