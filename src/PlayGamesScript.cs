@@ -19,12 +19,12 @@ public class PlayGamesScript : MonoBehaviour
         // Social.localUser uses.
         PlayGamesPlatform.InitializeInstance(config);
         PlayGamesPlatform.Activate();
-        SingIn();
+        SignIn();
 
         PlayGamesPlatform.DebugLogEnabled = true;
     }
 
-    private void SingIn(){
+    private void SignIn(){
         Social.localUser.Authenticate((bool success)=>{
         });
     }
